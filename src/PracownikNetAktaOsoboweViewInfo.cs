@@ -15,8 +15,8 @@ namespace dorbenor.webcon.core.UI
         private void InitializeComponent()
         {
             ResourceName = "PracownikNetAktaOsobowe";
-            InitContext += new ContextEventHandler(MyViewInfo1ViewInfo_InitContext);
-            CreateView += new CreateViewEventHandler(MyViewInfo1ViewInfo_CreateView);
+            InitContext += new ContextEventHandler(PracownikNetAktaOsoboweViewInfo_InitContext);
+            CreateView += new CreateViewEventHandler(PracownikNetAktaOsoboweViewInfo_CreateView);
         }
         public static bool IsVisible(Context context)
         {
@@ -25,14 +25,14 @@ namespace dorbenor.webcon.core.UI
             return typeof(Soneta.Kadry.Pracownik).IsAssignableFrom(context.Login.WebUserInstance.HostType);
         }
 
-        private void MyViewInfo1ViewInfo_InitContext(object sender, ContextEventArgs args)
+        private void PracownikNetAktaOsoboweViewInfo_InitContext(object sender, ContextEventArgs args)
         {
             // Params must be added before the base initialisation runs, because CreateView casts
             // the context entry without checking it.
             args.Context.TryAdd(() => new Params(args.Context));
             KadryNetViewInfo_InitContext(sender, args);
         }
-        private void MyViewInfo1ViewInfo_CreateView(object sender, CreateViewEventArgs args)
+        private void PracownikNetAktaOsoboweViewInfo_CreateView(object sender, CreateViewEventArgs args)
         {
             // The base CreateView runs first, and then its view is replaced by the file view.
             KadryNetViewInfo_CreateView(sender, args);

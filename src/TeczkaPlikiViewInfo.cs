@@ -19,16 +19,16 @@ namespace dorbenor.webcon.core.UI
         private void InitializeComponent()
         {
             ResourceName = "TeczkaPlikiViewInfo";
-            InitContext +=new ContextEventHandler(MyViewInfo1ViewInfo_InitContext);
-            CreateView +=new CreateViewEventHandler(MyViewInfo1ViewInfo_CreateView);
+            InitContext +=new ContextEventHandler(TeczkaPlikiViewInfo_InitContext);
+            CreateView +=new CreateViewEventHandler(TeczkaPlikiViewInfo_CreateView);
         }
 
-        private void MyViewInfo1ViewInfo_InitContext(object sender, ContextEventArgs args)
+        private void TeczkaPlikiViewInfo_InitContext(object sender, ContextEventArgs args)
         {
             args.Context.TryAdd(() => new Params(args.Context));
         }
 
-        private void MyViewInfo1ViewInfo_CreateView(object sender, CreateViewEventArgs args)
+        private void TeczkaPlikiViewInfo_CreateView(object sender, CreateViewEventArgs args)
         {
             Params pars;
             // If no Params are present, args.View is left unset and this handler creates no view.
