@@ -27,15 +27,15 @@ namespace dorbenor.webcon.core.UI
 
         private void ViewInfo_CreateView(object sender, CreateViewEventArgs args)
         {
-            var paramsA = (Params)args.Context[typeof(Params)];
-            WebConFilesModule webConFilesModule = WebConFilesModule.GetInstance(paramsA.Session);
+            var pars = (Params)args.Context[typeof(Params)];
+            WebConFilesModule webConFilesModule = WebConFilesModule.GetInstance(pars.Session);
 
             Pracownik p = (Pracownik)args.Context[typeof(Pracownik)];
 
             // An empty category name means every category, so the unfiltered per-employee table is
             // used instead of the category index.
-            SubTable webConFileTable = paramsA.Katalog.Name.IsNullOrEmpty() ? webConFilesModule.WebConFiles.WgEmployee[p]
-                                                                            : webConFilesModule.WebConFiles.ByCategoryEmployee[paramsA.Katalog.Name, p];
+            SubTable webConFileTable = pars.Katalog.Name.IsNullOrEmpty() ? webConFilesModule.WebConFiles.WgEmployee[p]
+                                                                         : webConFilesModule.WebConFiles.ByCategoryEmployee[pars.Katalog.Name, p];
             args.View = webConFileTable.CreateView();
         }
         public class Params : WebConViewParams
